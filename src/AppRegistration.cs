@@ -31,7 +31,7 @@ namespace PicRename {
         public void SetEnvironment() {
             string HomePathX = System.Environment.GetEnvironmentVariable("HOMEPATH");
             string HomeDrive = System.Environment.GetEnvironmentVariable("HOMEDRIVE");
-            HomePath = HomeDrive + HomePathX + @"\ReynoldTech" + @"\";
+            HomePath = HomeDrive + HomePathX + Path.DirectorySeparatorChar + "ReynoldTech" + Path.DirectorySeparatorChar;
             try {
                 System.IO.Directory.CreateDirectory(HomePath);
             }
