@@ -14,7 +14,7 @@ namespace LicenceServer {
             Listener.Prefixes.Add(TargetURLBase.GetLeftPart(UriPartial.Authority) + "/");
             Listener.Start();
             Console.WriteLine("Licence server stand-in (always refuses) at " + TargetURLBase);
-            byte[] Page = Encoding.UTF8.GetBytes("<html><body><p>Your registration is refused.</p></body></html>");
+            byte[] Page = Encoding.UTF8.GetBytes("<html><body><p>Your registration is refused: no registration has been purchased.</p></body></html>");
             while (true) {
                 HttpListenerContext Context = Listener.GetContext();
                 string RegInfo = Context.Request.QueryString["RegInfo"];

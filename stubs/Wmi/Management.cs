@@ -39,7 +39,7 @@ namespace System.Management {
 
         public void Dispose() { }
 
-        [DllImport("libc", SetLastError = true)]
+        [DllImport("libc")]
         static extern int statvfs(string path, [Out] ulong[] buf);
     }
 
