@@ -212,9 +212,8 @@ namespace PicRename {
             int S1StartLocation = BrowserOutput.IndexOf(S1Start);
             int S1EndLocation = BrowserOutput.IndexOf(S1End);
             if (S1StartLocation < 0 || S1EndLocation < S1StartLocation + S1Start.Length) return;
-            int BrowserOutputLength = BrowserOutput.Length;
             int RegKeyStartLocation = S1StartLocation + S1Start.Length;
-            int RegKeyLength = BrowserOutputLength - (BrowserOutputLength - S1EndLocation) - (S1StartLocation + S1Start.Length);
+            int RegKeyLength = S1EndLocation - RegKeyStartLocation;
             RegKeyFound = BrowserOutput.Substring(RegKeyStartLocation, RegKeyLength);
             // Write the registration key to the registration file
 
