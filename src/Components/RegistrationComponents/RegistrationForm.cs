@@ -17,9 +17,7 @@ namespace PicRename
 
         private void RegisterButton_Click(object sender, EventArgs e)
         {
-            string Name = RegisteredNameTextBox.Text;
-            string Email = RegisteredEmailTextBox.Text;
-            AppReg.RegisterOnline(Name, Email, RegisterWebBrowser);
+            AppReg.RegisterOnline(RegisteredNameTextBox.Text, RegisteredEmailTextBox.Text, RegisterWebBrowser);
         }
 
         private void RegisterWebBrowser_Navigated(object sender, WebBrowserNavigatedEventArgs e)
