@@ -36,8 +36,7 @@ namespace PicRename
 
         private void PurchaseRegistrationButton_Click(object sender, EventArgs e)
         {
-            string PurchasePage = GlobalAppRegistration.PurchasePage;
-            System.Diagnostics.Process.Start(PurchasePage);
+            System.Diagnostics.Process.Start(GlobalAppRegistration.PurchasePage);
         }
 
         private void ContinueTrialButton_Click(object sender, EventArgs e)
