@@ -10,10 +10,10 @@ namespace Volume {
             UInt32 serNum = 0;
             UInt32 maxCompLen = 0;
             StringBuilder VolLabel = new StringBuilder(256);// Label
-            UInt32 VolFlags = new UInt32();
+            UInt32 VolFlags = 0;
             StringBuilder FSName = new StringBuilder(256);// File System Name
             strDriveLetter += ":\\";//set the proper format for a root path parameter
-            long Ret = GetVolumeInformation(strDriveLetter, VolLabel, (UInt32)VolLabel.Capacity, ref serNum, ref maxCompLen, ref VolFlags, FSName, (UInt32)FSName.Capacity);
+            GetVolumeInformation(strDriveLetter, VolLabel, (UInt32)VolLabel.Capacity, ref serNum, ref maxCompLen, ref VolFlags, FSName, (UInt32)FSName.Capacity);
             return System.Convert.ToString(serNum);
         }
     }
